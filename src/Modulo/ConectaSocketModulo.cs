@@ -1,0 +1,21 @@
+using System.Net;
+using System.Net.Sockets;
+
+namespace ImprimeRomaneio.Modulo
+{
+    public class ConectaSocketModulo
+    {
+
+        public static string ObterIP()
+        {
+            string ip = string.Empty;
+            using (Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, 0))
+            {
+                socket.Connect("8.8.8.8", 65530);
+                ip = (socket.LocalEndPoint as IPEndPoint).Address.ToString();
+            }
+
+            return ip;
+        }
+    }
+}
