@@ -11,7 +11,7 @@ namespace ImprimeRomaneio.Modulo
             string ip = string.Empty;
             using (Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, 0))
             {
-                socket.Connect("8.8.8.8", 65530);
+                socket.Connect(Properties.Settings.Default.EnderecoReferenciaIP, 65530);
                 ip = (socket.LocalEndPoint as IPEndPoint).Address.ToString();
             }
 

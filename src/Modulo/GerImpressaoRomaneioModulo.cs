@@ -1,7 +1,6 @@
 using ImprimeRomaneio.Model;
 using ImprimeRomaneio.Request;
 using MelveLin.DTO.Models.Geral;
-using MelveLin.DTO.Models.Vendas;
 using RestSharp;
 using System.Collections.Generic;
 using System.Windows.Forms;

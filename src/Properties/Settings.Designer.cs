@@ -12,5 +12,14 @@ namespace ImprimeRomaneio.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("8.8.8.8")]
+        public string EnderecoReferenciaIP {
+            get {
+                return ((string)(this["EnderecoReferenciaIP"]));
+            }
+        }
     }
 }
