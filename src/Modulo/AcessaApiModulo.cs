@@ -17,7 +17,8 @@ namespace ImprimeRomaneio.Modulo
         public AcessaApiModulo(ConfiguraAcessoModel dadosConexao)
         {
             DadosConexao = dadosConexao;
-            Token = GetToken();
+            // Sem configuração de acesso (primeiro início fechado sem gravar) nenhum servidor é chamado.
+            Token = dadosConexao != null ? GetToken() : null;
         }
 
         internal TTokenModel GetToken()
