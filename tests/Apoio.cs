@@ -78,7 +78,7 @@ namespace ImprimeRomaneio.Tests
                     janela.Close();
                 if (!janela.Visible || !Tratados.Add(janela))
                     continue;
-                if (janela is ConfiguraAcessoView dialogo)
+                if (janela is ConfiguraAcessoView dialogo && dialogo.Modal)
                     dialogo.BeginInvoke(new Action(() => NoDialogoDeAcesso(dialogo)));
                 else if (janela.GetType().Name == "MessageBoxForm")
                 {
