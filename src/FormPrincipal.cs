@@ -153,9 +153,10 @@ namespace ImprimeRomaneio {
             }
             else
             {
-                // Clearing the printer grid here leaves Impressoras untouched, so it can still
-                // hold the printer list from an earlier load.
+                // With no printer for this machine, both the grid and the list the poll sends
+                // (Impressoras) are emptied.
                 ImpressorasTable.Rows.Clear();
+                Impressoras = "";
             }
 
             RomaneiosImpressos_CellContentClick();
@@ -215,8 +216,7 @@ namespace ImprimeRomaneio {
                     item.Contato,
                     item.Romaneio,
                     gerImpressaoModulo.ObterDescricaoDirecao(item.TipoRomaneio),
-                    item.DataImpressao,
-                    false
+                    item.DataImpressao
                 };
                 RomaneiosImpressos.Rows.Add(row);
                 var contato = item.Contato;
@@ -341,8 +341,8 @@ namespace ImprimeRomaneio {
         private void BtnAlterarRomaneioSelecionado(object sender, EventArgs e) {
             // This runs on every selection change. When a row is selected, its Contato and
             // Romaneio are copied into the manual print fields.
-            textBoxContato.Text = RomaneiosImpressos?.CurrentRow?.Cells[4].Value.ToString();
-            textBoxRomaneio.Text = RomaneiosImpressos?.CurrentRow?.Cells[5].Value.ToString();
+            textBoxContato.Text = RomaneiosImpressos?.CurrentRow?.Cells[4].Value?.ToString();
+            textBoxRomaneio.Text = RomaneiosImpressos?.CurrentRow?.Cells[5].Value?.ToString();
         }
         
         private void BtnLimparLogs(object sender, EventArgs e) {

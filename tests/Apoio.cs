@@ -37,6 +37,13 @@ namespace ImprimeRomaneio.Tests
         private readonly HashSet<Form> Tratados = new HashSet<Form>();
         private readonly DateTime Limite = DateTime.Now.AddMinutes(2);
 
+        static Ambiente()
+        {
+            // O stand-in do comando de impressão (stubs/imprime-romaneio), como o README o põe no PATH.
+            string stubs = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "stubs"));
+            Environment.SetEnvironmentVariable("PATH", stubs + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+        }
+
         public Ambiente(bool comServidor = true)
         {
             Properties.Settings.Default["EnderecoReferenciaIP"] = "127.0.0.1";
@@ -60,6 +67,23 @@ namespace ImprimeRomaneio.Tests
             File.WriteAllText("config.cfg", Convert.ToBase64String(Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(dados))));
         }
 
+        /// <summary>FormPrincipal como Program o cria, com a configuração gravada.</summary>
+        public FormPrincipal AbrePrincipal()
+        {
+            GravaConfiguracao();
+            var janela = new FormPrincipal();
+            janela.Show();
+            return janela;
+        }
+
+        /// <summary>O comando de impressão roda em outro processo: espera o arquivo que ele escreve.</summary>
+        public static string EsperaArquivo(string arquivo)
+        {
+            for (int tentativa = 0; tentativa < 50 && !File.Exists(arquivo); tentativa++)
+                System.Threading.Thread.Sleep(100);
+            return File.ReadAllText(arquivo);
+        }
+
         private static int PortaLivre()
         {
             var ouvinte = new TcpListener(IPAddress.Loopback, 0);
@@ -79,7 +103,7 @@ namespace ImprimeRomaneio.Tests
                 if (!janela.Visible || !Tratados.Add(janela))
                     continue;
                 if (janela is ConfiguraAcessoView dialogo && dialogo.Modal)
-                    dialogo.BeginInvoke(new Action(() => NoDialogoDeAcesso(dialogo)));
+                    dialogo.BeginInvoke(new Action(() => { NoDialogoDeAcesso(dialogo); Tratados.Remove(dialogo); }));
                 else if (janela.GetType().Name == "MessageBoxForm")
                 {
                     string texto = Campo<string>(janela, "msgbox_text");
