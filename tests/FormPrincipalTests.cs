@@ -18,17 +18,6 @@ namespace ImprimeRomaneio.Tests
             return Controle<DataGridView>(janela, "ImpressorasTable").Rows.Cast<DataGridViewRow>().Select(r => (int)r.Cells[2].Value).ToArray();
         }
 
-        private static void ImprimeManual(FormPrincipal janela, string contato, string romaneio, int? linhaImpressora)
-        {
-            var impressoras = Controle<DataGridView>(janela, "ImpressorasTable");
-            impressoras.ClearSelection();
-            if (linhaImpressora.HasValue)
-                impressoras.Rows[linhaImpressora.Value].Selected = true;
-            Controle<TextBox>(janela, "textBoxContato").Text = contato;
-            Controle<TextBox>(janela, "textBoxRomaneio").Text = romaneio;
-            Ambiente.Clica(janela, "BtnGerarArquivosRomaneio_Click");
-        }
-
         [Fact]
         public void PrimeiraExecucaoFechadaSemGravar_MostraMensagemEFecha()
         {
