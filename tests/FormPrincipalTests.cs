@@ -8,14 +8,9 @@ namespace ImprimeRomaneio.Tests
 {
     public class FormPrincipalTests
     {
-        private static T Controle<T>(FormPrincipal janela, string nome)
-        {
-            return Ambiente.Campo<T>(janela, nome);
-        }
-
         private static int[] ImpressorasNaGrade(FormPrincipal janela)
         {
-            return Controle<DataGridView>(janela, "ImpressorasTable").Rows.Cast<DataGridViewRow>().Select(r => (int)r.Cells[2].Value).ToArray();
+            return Ambiente.Campo<DataGridView>(janela, "ImpressorasTable").Rows.Cast<DataGridViewRow>().Select(r => (int)r.Cells[2].Value).ToArray();
         }
 
         [Fact]
@@ -39,12 +34,12 @@ namespace ImprimeRomaneio.Tests
                 using (var janela = ambiente.AbrePrincipal())
                 {
                     Assert.Equal(new[] { 1, 2 }, ImpressorasNaGrade(janela));
-                    Assert.Equal(45000, Controle<Timer>(janela, "TimerRows").Interval);
+                    Assert.Equal(45000, Ambiente.Campo<Timer>(janela, "TimerRows").Interval);
                 }
 
                 ambiente.Servidor.Dados.Impressoras[0].TimerRomaneio = null;
                 using (var janela = ambiente.AbrePrincipal())
-                    Assert.Equal(60000, Controle<Timer>(janela, "TimerRows").Interval);
+                    Assert.Equal(60000, Ambiente.Campo<Timer>(janela, "TimerRows").Interval);
                 Assert.Empty(ambiente.Mensagens);
             }
         }
@@ -59,19 +54,19 @@ namespace ImprimeRomaneio.Tests
                 Ambiente.Clica(janela, "TimerRows_Tick");
 
                 Assert.Empty(ambiente.Mensagens);
-                Assert.True(Controle<Timer>(janela, "TimerRows").Enabled);
+                Assert.True(Ambiente.Campo<Timer>(janela, "TimerRows").Enabled);
                 Assert.All(solicitacoes.Where(s => s.Id == 3 || s.Id == 5), s => Assert.Equal(DateTime.Today, s.DataImpressao?.Date));
                 Assert.Null(solicitacoes.Single(s => s.Id == 4).DataImpressao);
                 Assert.All(ambiente.Servidor.Dados.Impressoras.Take(2), i => Assert.Equal(DateTime.Today, i.UltimoAcesso?.Date));
-                Assert.All(Controle<DataGridView>(janela, "ImpressorasTable").Rows.Cast<DataGridViewRow>(), r => Assert.NotEqual("", r.Cells[6].Value));
-                string log = Controle<RichTextBox>(janela, "textHistory").Text;
+                Assert.All(Ambiente.Campo<DataGridView>(janela, "ImpressorasTable").Rows.Cast<DataGridViewRow>(), r => Assert.NotEqual("", r.Cells[6].Value));
+                string log = Ambiente.Campo<RichTextBox>(janela, "textHistory").Text;
                 Assert.Contains("Preparando para imprimir romaneio 1002 - solicitado por Expedição Peças", log);
                 Assert.Contains("Preparando para imprimir romaneio 1001 - solicitado por Expedição Peças", log);
                 Assert.Contains("1002", Ambiente.EsperaArquivo("spool-impressao.txt"));
                 string etiqueta = File.ReadAllText("COM1");
 
                 Ambiente.Clica(janela, "BuscarRomaneiosParaImprimir_Click");
-                Assert.StartsWith("Não possui romaneios pendentes: ", Controle<RichTextBox>(janela, "textHistory").Text);
+                Assert.StartsWith("Não possui romaneios pendentes: ", Ambiente.Campo<RichTextBox>(janela, "textHistory").Text);
                 Assert.Equal(etiqueta, File.ReadAllText("COM1"));
                 Assert.Equal(1, File.ReadAllLines("spool-impressao.txt").Count(l => l.StartsWith("ROMANEIO 1002")));
             }
@@ -84,16 +79,16 @@ namespace ImprimeRomaneio.Tests
             using (var janela = ambiente.AbrePrincipal())
             {
                 Ambiente.Clica(janela, "TimerRows_Tick");
-                Controle<DateTimePicker>(janela, "dataInicial").Value = new DateTime(2026, 8, 3);
-                Controle<DateTimePicker>(janela, "dataFinal").Value = new DateTime(2026, 8, 5, 23, 59, 0);
+                Ambiente.Campo<DateTimePicker>(janela, "dataInicial").Value = new DateTime(2026, 8, 3);
+                Ambiente.Campo<DateTimePicker>(janela, "dataFinal").Value = new DateTime(2026, 8, 5, 23, 59, 0);
                 Ambiente.Clica(janela, "ProcurarRomaneiosImpressos_Click");
 
-                var historico = Controle<DataGridView>(janela, "RomaneiosImpressos");
+                var historico = Ambiente.Campo<DataGridView>(janela, "RomaneiosImpressos");
                 Assert.Equal(new[] { 1, 2 }, historico.Rows.Cast<DataGridViewRow>().Select(r => (int)r.Cells[0].Value));
 
                 historico.CurrentCell = historico.Rows[1].Cells[0];
-                Assert.Equal("502", Controle<TextBox>(janela, "textBoxContato").Text);
-                Assert.Equal("1003", Controle<TextBox>(janela, "textBoxRomaneio").Text);
+                Assert.Equal("502", Ambiente.Campo<TextBox>(janela, "textBoxContato").Text);
+                Assert.Equal("1003", Ambiente.Campo<TextBox>(janela, "textBoxRomaneio").Text);
             }
         }
 
@@ -103,18 +98,18 @@ namespace ImprimeRomaneio.Tests
             using (var ambiente = new Ambiente())
             using (var janela = ambiente.AbrePrincipal())
             {
-                var timer = Controle<Timer>(janela, "TimerRows");
+                var timer = Ambiente.Campo<Timer>(janela, "TimerRows");
                 var impressoras = ambiente.Servidor.Dados.Impressoras;
                 foreach (string invalido in new[] { "9", "dez" })
                 {
-                    Controle<TextBox>(janela, "intervaloImpressao").Text = invalido;
+                    Ambiente.Campo<TextBox>(janela, "intervaloImpressao").Text = invalido;
                     Ambiente.Clica(janela, "ButtonGravarTempoRequisicao_Click");
                 }
                 Assert.Equal(new[] { "Tempo mínimo de atualização dos romaneios é de 10 segundos!", "Tempo mínimo de atualização dos romaneios é de 10 segundos!" }, ambiente.Mensagens);
                 Assert.Equal(45000, timer.Interval);
 
                 ambiente.Mensagens.Clear();
-                Controle<TextBox>(janela, "intervaloImpressao").Text = "20";
+                Ambiente.Campo<TextBox>(janela, "intervaloImpressao").Text = "20";
                 Ambiente.Clica(janela, "ButtonGravarTempoRequisicao_Click");
                 Assert.Equal(20000, timer.Interval);
                 Assert.Equal("Tempo de atualização gravado em 2 impressora(s)", Assert.Single(ambiente.Mensagens));
@@ -129,10 +124,10 @@ namespace ImprimeRomaneio.Tests
             using (var janela = ambiente.AbrePrincipal())
             {
                 Ambiente.Clica(janela, "BuscarRomaneiosParaImprimir_Click");
-                Assert.NotEqual("", Controle<RichTextBox>(janela, "textHistory").Text);
+                Assert.NotEqual("", Ambiente.Campo<RichTextBox>(janela, "textHistory").Text);
 
                 Ambiente.Clica(janela, "BtnLimparLogs");
-                Assert.Equal("", Controle<RichTextBox>(janela, "textHistory").Text);
+                Assert.Equal("", Ambiente.Campo<RichTextBox>(janela, "textHistory").Text);
             }
         }
 
@@ -154,12 +149,12 @@ namespace ImprimeRomaneio.Tests
                 marcadas = new[] { false, true, true, false };
                 Ambiente.Clica(janela, "btnReconfigura_Click");
                 Assert.Equal(new[] { 2, 3 }, ImpressorasNaGrade(janela));
-                Assert.Equal("2,3,", Controle<string>(janela, "Impressoras"));
+                Assert.Equal("2,3,", Ambiente.Campo<string>(janela, "Impressoras"));
 
                 marcadas = new[] { false, false, false, false };
                 Ambiente.Clica(janela, "btnReconfigura_Click");
                 Assert.Empty(ImpressorasNaGrade(janela));
-                Assert.Equal("", Controle<string>(janela, "Impressoras"));
+                Assert.Equal("", Ambiente.Campo<string>(janela, "Impressoras"));
                 Assert.Empty(ambiente.Mensagens);
             }
         }
