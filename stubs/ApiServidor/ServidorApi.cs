@@ -76,7 +76,7 @@ namespace ApiServidor
         public static void Main(string[] args)
         {
             int porta = args.Length > 0 ? Convert.ToInt32(args[0]) : 5000;
-            string semente = args.Length > 1 ? args[1] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "semente.json");
+            string semente = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "semente.json");
             using (var servidor = new ServidorApi(semente, porta))
             {
                 servidor.Inicia();
@@ -111,12 +111,7 @@ namespace ApiServidor
                 }
 
                 string corpo = new StreamReader(contexto.Request.InputStream, Encoding.UTF8).ReadToEnd();
-                int status;
-                object resposta;
-                lock (Dados)
-                {
-                    status = Responde(contexto.Request, corpo, out resposta);
-                }
+                int status = Responde(contexto.Request, corpo, out object resposta);
                 Console.WriteLine($"{DateTime.Now:HH:mm:ss} {contexto.Request.HttpMethod} {contexto.Request.Url.PathAndQuery} -> {status}");
 
                 byte[] saida = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(resposta));
