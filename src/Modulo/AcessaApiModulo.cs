@@ -13,6 +13,9 @@ namespace ImprimeRomaneio.Modulo
 
         public TTokenModel Token;
 
+        // Instante em que o Token deixa de valer (ExpiraEm segundos depois de emitido).
+        private DateTime ValidadeToken;
+
 
         public AcessaApiModulo(ConfiguraAcessoModel dadosConexao)
         {
@@ -45,13 +48,18 @@ namespace ImprimeRomaneio.Modulo
                 MessageBox.Show("Falha ao gerar token de autorização", "Configuração inválida", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
+            ValidadeToken = DateTime.Now.AddSeconds(_return?.ExpiraEm ?? 0);
             return _return;
 
         }
 
         internal T Post<T, T2>(string urlBase, T2 dados)
         {
-            Token = Token == null ? GetToken() : Token;
+            Token = Token == null || DateTime.Now >= ValidadeToken ? GetToken() : Token;
+            if (Token == null)
+            {
+                return default(T);
+            }
             var client = new RestClient(urlBase);
             client.Timeout = -1;
             var request = new RestRequest(Method.POST);
@@ -72,7 +80,11 @@ namespace ImprimeRomaneio.Modulo
 
         internal T Put<T, T2>(string urlBase, T2 dados)
         {
-            Token = Token == null ? GetToken() : Token;
+            Token = Token == null || DateTime.Now >= ValidadeToken ? GetToken() : Token;
+            if (Token == null)
+            {
+                return default(T);
+            }
             var client = new RestClient(urlBase);
             client.Timeout = -1;
             var request = new RestRequest(Method.PUT);
@@ -94,6 +106,10 @@ namespace ImprimeRomaneio.Modulo
         internal T Get<T>(string urlBase)
         {
             Token = GetToken();
+            if (Token == null)
+            {
+                return default(T);
+            }
             var client = new RestClient(urlBase);
             client.Timeout = -1;
             var request = new RestRequest(Method.GET);
@@ -112,7 +128,11 @@ namespace ImprimeRomaneio.Modulo
 
         internal T Delete<T>(string urlBase)
         {
-            Token = Token == null ? GetToken() : Token;
+            Token = Token == null || DateTime.Now >= ValidadeToken ? GetToken() : Token;
+            if (Token == null)
+            {
+                return default(T);
+            }
             var client = new RestClient(urlBase);
             client.Timeout = -1;
             var request = new RestRequest(Method.DELETE);

@@ -60,7 +60,9 @@ namespace ApiServidor
         private static readonly JsonSerializerSettings Configuracao = new JsonSerializerSettings { DateTimeZoneHandling = DateTimeZoneHandling.Local };
 
         private readonly HttpListener Ouvinte = new HttpListener();
-        private readonly HashSet<string> Tokens = new HashSet<string>();
+        // Token emitido -> instante em que vence (DuracaoToken segundos depois, o expires_in anunciado).
+        private readonly Dictionary<string, DateTime> Tokens = new Dictionary<string, DateTime>();
+        public int DuracaoToken = 86399;
         private readonly string ArquivoSemente;
         public readonly Semente Dados;
         public readonly string Url;
@@ -143,13 +145,13 @@ namespace ApiServidor
                     return 400;
                 }
                 string token = Guid.NewGuid().ToString("N");
-                Tokens.Add(token);
-                resposta = new TTokenModel { TokenAcesso = token, TipoDeToken = "bearer", ExpiraEm = 86399 };
+                Tokens[token] = DateTime.Now.AddSeconds(DuracaoToken);
+                resposta = new TTokenModel { TokenAcesso = token, TipoDeToken = "bearer", ExpiraEm = DuracaoToken };
                 return 200;
             }
 
             string[] autorizacao = (requisicao.Headers["Authorization"] ?? "").Split(' ');
-            if (autorizacao.Length != 2 || !Tokens.Contains(autorizacao[1]))
+            if (autorizacao.Length != 2 || !Tokens.TryGetValue(autorizacao[1], out DateTime validade) || validade <= DateTime.Now)
             {
                 resposta = "Authorization has been denied for this request.";
                 return 401;
