@@ -72,6 +72,11 @@ namespace ImprimeRomaneio.Modulo
                                 GerImpressoraModel parConfImpressora = AcioAcesso.Post<GerImpressoraModel, PecRomaneioBaseModel>(dadosConexao.ApiUrl + "Pecas/ManutencaoRomaneio/PecRomaneio/ConfiguracaoDriverImpressora", dadosEnvioBase);
                                 mensagemRetorno += "Parâmetros de configuração da impressora: " + JsonConvert.SerializeObject(parConfImpressora, Formatting.Indented) + quebraLinha;
 
+                                if (parConfImpressora == null)
+                                {
+                                    mensagemRetorno += "Falha ao obter configuração da impressora" + quebraLinha;
+                                    continue;
+                                }
                                 if (parConfImpressora.ImpressoraEtiqueta == "B")
                                 {
                                     mensagemRetorno += BematechMp2032Modulo.ImprimeEtiqueta(parConfImpressora, conteudoImprimir, false);
@@ -165,7 +170,7 @@ namespace ImprimeRomaneio.Modulo
 
                 if (somenteDescricao)
                 {
-                    mensagemRetorno = parConfImpressora.DesImpressora;
+                    mensagemRetorno = parConfImpressora == null ? "Falha ao obter configuração da impressora" : parConfImpressora.DesImpressora;
                 }
                 else
                 {
