@@ -86,24 +86,25 @@ namespace ImprimeRomaneio {
             dadosConexao.Impressora = Convert.ToInt32(impressoraLinha.Value);
 
             richTextBox1.Text = PecRomaneioModulo.GeraArquivoRomaneio(dadosConexao, contato, romaneio, codigoUsuario, true, richTextBox1);
-            Cursor.Current = Cursors.WaitCursor;
+            Cursor.Current = Cursors.Default;
         }
 
         /// <summary>
         /// Prints one list for the given company, branch and printer. It is called for each pending
         /// entry during a poll and passes false to GeraArquivoRomaneio, whereas the manual button
-        /// passes true. The efetuarLogin parameter is not read.
+        /// passes true. The efetuarLogin parameter is not read. It returns false when the login
+        /// fails, so nothing was sent to the printer.
         /// </summary>
-        private void btnGerarArquivosRomaneio_Click(Int32 empresa, Int32 revenda, Int32 impressora, Int64 contato, Int64 romaneio, bool efetuarLogin = true) {
+        private bool btnGerarArquivosRomaneio_Click(Int32 empresa, Int32 revenda, Int32 impressora, Int64 contato, Int64 romaneio, bool efetuarLogin = true) {
             var userInfo = LoginModulo.EfetuarLogin(dadosConexao, dadosConexao.Login, CriptografaModulo.Decriptografa(dadosConexao.Senha));
             if (userInfo == null)
             {
-                return;
+                return false;
             }
             if (!Int32.TryParse(userInfo.CodigoUsuario, out Int32 codigoUsuario))
             {
                 MessageBox.Show("Falha ao converter o código [" + userInfo.CodigoUsuario + "] do usuário [" + userInfo.NomeUsuario + "] retornado pela operação de login", "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                return;
+                return false;
             }
             textHistory.Text = $"{DateTime.Now:dd/MM/yyyy - HH:mm:ss} - Preparando para imprimir romaneio {romaneio} - solicitado por {userInfo.NomeUsuario}\r\n" + textHistory.Text;
             Cursor.Current = Cursors.WaitCursor;
@@ -113,7 +114,8 @@ namespace ImprimeRomaneio {
             dadosConexao.Impressora = impressora;
 
             richTextBox1.Text = PecRomaneioModulo.GeraArquivoRomaneio(dadosConexao, contato, romaneio, codigoUsuario, false, richTextBox1);
-            Cursor.Current = Cursors.WaitCursor;
+            Cursor.Current = Cursors.Default;
+            return true;
         }
 
         private void FormPrincipal_FormClosing(object sender, FormClosingEventArgs e) {
@@ -143,7 +145,7 @@ namespace ImprimeRomaneio {
             Cursor.Current = Cursors.Default;
             listaImpressoras = gerImpressoraModulo.ObterImpressoras(dadosConexao, IpAPP);
 
-            if (listaImpressoras.Count > 0) {
+            if (listaImpressoras != null && listaImpressoras.Count > 0) {
                 // A TimerRomaneio of zero or below falls back to 60 seconds. The interval is taken
                 // from the first printer only. For example, a value of 45 gives an interval of
                 // 45000 ms.
@@ -198,10 +200,11 @@ namespace ImprimeRomaneio {
         /// <summary>
         /// Walks the server list in order and prints, one by one, every entry whose DataImpressao
         /// is null. Entries that already have a print date are only shown in the grid. The flag
-        /// below records whether anything was printed, so the "no pending" log line appears only
-        /// when the whole pass printed nothing.
+        /// below records whether anything was pending, so the "no pending" log line appears only
+        /// when the whole pass found nothing pending. With imprimePendentes false (the history
+        /// search) pending entries are only shown.
         /// </summary>
-        private void PreencheRowsTabelaRomaneios(List<GerImpressaoRomaneioModel> lista)
+        private void PreencheRowsTabelaRomaneios(List<GerImpressaoRomaneioModel> lista, bool imprimePendentes = true)
         {
             RomaneiosImpressos.Rows.Clear();
 
@@ -225,12 +228,13 @@ namespace ImprimeRomaneio {
                 if (item.DataImpressao != null) continue;
 
                 teste = true;
+                if (!imprimePendentes) continue;
                 textHistory.Text = $"Preparando para imprimir romaneio {item.Romaneio} - {DateTime.Now:dd/MM/yyyy - HH:mm:ss}\r\n" + textHistory.Text;
-                btnGerarArquivosRomaneio_Click(item.Empresa, item.Revenda, item.Impressora, contato, romaneio, false);
-                // The print date and user are set only after the call above returns.
-                // AtualizaRomaneiosImpressos then sends them to the server. If that update does
-                // not reach the server, the entry stays pending there and will be printed again on
-                // a later poll.
+                if (!btnGerarArquivosRomaneio_Click(item.Empresa, item.Revenda, item.Impressora, contato, romaneio, false)) continue;
+                // The print date and user are set only after the call above got past the login, so
+                // a failed login leaves the entry pending. AtualizaRomaneiosImpressos then sends
+                // them to the server. If that update does not reach the server, the entry stays
+                // pending there and will be printed again on a later poll.
                 item.DataImpressao = DateTime.Now;
                 item.UsuarioImpressao = item.UsuarioSolicitacao;
                 gerImpressaoModulo.AtualizaRomaneiosImpressos(dadosConexao, item);
@@ -285,8 +289,8 @@ namespace ImprimeRomaneio {
                 }
             }
             catch (Exception ex) {
-                MessageBox.Show($@"Erro: {ex.Message}");
                 TimerRows.Enabled = false;
+                MessageBox.Show($@"Erro: {ex.Message}");
             }
         }
 
@@ -306,8 +310,8 @@ namespace ImprimeRomaneio {
                 };
                 var romaneiosImpressos = gerImpressaoModulo.ObterListaRomaneiosPorMinuto(dadosConexao, filtro);
 
-                if (romaneiosImpressos.Count > 0) {
-                    PreencheRowsTabelaRomaneios(romaneiosImpressos);
+                if (romaneiosImpressos != null && romaneiosImpressos.Count > 0) {
+                    PreencheRowsTabelaRomaneios(romaneiosImpressos, false);
                 }
                 else {
                     RomaneiosImpressos.Rows.Clear();

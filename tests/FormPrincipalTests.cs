@@ -73,22 +73,72 @@ namespace ImprimeRomaneio.Tests
         }
 
         [Fact]
-        public void Procurar_MostraAsImpressasNoPeriodoESelecaoCopiaParaImpressaoManual()
+        public void Procurar_MostraAsImpressasNoPeriodoEAsPendentesSemImprimirESelecaoCopiaParaImpressaoManual()
         {
             using (var ambiente = new Ambiente())
             using (var janela = ambiente.AbrePrincipal())
             {
-                Ambiente.Clica(janela, "TimerRows_Tick");
                 Ambiente.Campo<DateTimePicker>(janela, "dataInicial").Value = new DateTime(2026, 8, 3);
                 Ambiente.Campo<DateTimePicker>(janela, "dataFinal").Value = new DateTime(2026, 8, 5, 23, 59, 0);
                 Ambiente.Clica(janela, "ProcurarRomaneiosImpressos_Click");
 
                 var historico = Ambiente.Campo<DataGridView>(janela, "RomaneiosImpressos");
-                Assert.Equal(new[] { 1, 2 }, historico.Rows.Cast<DataGridViewRow>().Select(r => (int)r.Cells[0].Value));
+                Assert.Equal(new[] { 1, 2, 3, 5 }, historico.Rows.Cast<DataGridViewRow>().Select(r => (int)r.Cells[0].Value));
+                Assert.All(ambiente.Servidor.Dados.Solicitacoes.Where(s => s.Id >= 3), s => Assert.Null(s.DataImpressao));
+                Assert.False(File.Exists("COM1"));
 
                 historico.CurrentCell = historico.Rows[1].Cells[0];
                 Assert.Equal("502", Ambiente.Campo<TextBox>(janela, "textBoxContato").Text);
                 Assert.Equal("1003", Ambiente.Campo<TextBox>(janela, "textBoxRomaneio").Text);
+
+                // Servidor fora do ar: a busca avisa e limpa a grade.
+                ambiente.Servidor.Dispose();
+                Ambiente.Clica(janela, "ProcurarRomaneiosImpressos_Click");
+                Assert.Equal(0, historico.Rows.Count);
+                Assert.StartsWith("Falha ao consultar serviço: ", Assert.Single(ambiente.Mensagens));
+            }
+        }
+
+        [Fact]
+        public void SenhaTrocadaNoServidor_ConsultaDeixaPendenteERecargaEsvaziaAGrade()
+        {
+            using (var ambiente = new Ambiente())
+            using (var janela = ambiente.AbrePrincipal())
+            {
+                ambiente.Servidor.Dados.Usuarios[0].Senha = "outra-senha";
+                Ambiente.Clica(janela, "TimerRows_Tick");
+                Assert.All(ambiente.Servidor.Dados.Solicitacoes.Where(s => s.Id >= 3), s => Assert.Null(s.DataImpressao));
+                Assert.False(File.Exists("COM1"));
+                Assert.Contains("Falha ao buscar token de autenticação: verifique suas configurações de acesso", ambiente.Mensagens);
+
+                Ambiente.Clica(janela, "btnReconfigura_Click");
+                Assert.Empty(ImpressorasNaGrade(janela));
+                Assert.Equal("", Ambiente.Campo<string>(janela, "Impressoras"));
+            }
+        }
+
+        [Fact]
+        public void TokenVencido_RenovaAntesDeGravarEFalhaSemExcecaoQuandoARenovacaoFalha()
+        {
+            using (var ambiente = new Ambiente())
+            {
+                ambiente.Servidor.DuracaoToken = 1;
+                using (var janela = ambiente.AbrePrincipal())
+                {
+                    var impressora = ambiente.Servidor.Dados.Impressoras[0];
+                    System.Threading.Thread.Sleep(1200);
+                    Ambiente.Campo<TextBox>(janela, "intervaloImpressao").Text = "20";
+                    Ambiente.Clica(janela, "ButtonGravarTempoRequisicao_Click");
+                    Assert.Equal("Tempo de atualização gravado em 2 impressora(s)", Assert.Single(ambiente.Mensagens));
+                    Assert.Equal(20, impressora.TimerRomaneio);
+
+                    ambiente.Servidor.Dados.Usuarios[0].Senha = "outra-senha";
+                    System.Threading.Thread.Sleep(1200);
+                    Ambiente.Campo<TextBox>(janela, "intervaloImpressao").Text = "30";
+                    Ambiente.Clica(janela, "ButtonGravarTempoRequisicao_Click");
+                    Assert.Contains("Falha ao obter a autenticação solicitada", ambiente.Mensagens);
+                    Assert.Equal(20, impressora.TimerRomaneio);
+                }
             }
         }
 
