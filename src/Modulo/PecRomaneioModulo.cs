@@ -25,12 +25,12 @@ namespace ImprimeRomaneio.Modulo
                 Contato     = contato,
                 Usuario     = usuario
             };
-            AcessaApiModulo AcioAcesso = new AcessaApiModulo(dadosConexao);
-            GerImpressoraModulo Impressora = new GerImpressoraModulo(dadosConexao);
+            AcessaApiModulo acessaApi = new AcessaApiModulo(dadosConexao);
+            GerImpressoraModulo gerImpressoraModulo = new GerImpressoraModulo(dadosConexao);
 
-            if (AcioAcesso.Token != null)
+            if (acessaApi.Token != null)
             {
-                List<PecIdentificadorRomaneioModel> listaRomaneios = AcioAcesso.Post<List<PecIdentificadorRomaneioModel>, PecRomaneioBaseModel>(dadosConexao.ApiUrl + "Pecas/ManutencaoRomaneio/PecRomaneio/ObtemRegistrosParaImpressao", dadosEnvioBase);
+                List<PecIdentificadorRomaneioModel> listaRomaneios = acessaApi.Post<List<PecIdentificadorRomaneioModel>, PecRomaneioBaseModel>(dadosConexao.ApiUrl + "Pecas/ManutencaoRomaneio/PecRomaneio/ObtemRegistrosParaImpressao", dadosEnvioBase);
 
                 if (listaRomaneios is null || listaRomaneios.Count == 0)
                 {
@@ -50,7 +50,7 @@ namespace ImprimeRomaneio.Modulo
                 foreach (PecIdentificadorRomaneioModel dadosEnvioRomaneio in listaRomaneios ?? new List<PecIdentificadorRomaneioModel>())
                 {
                     mensagemRetorno += "Dados romaneio a ser impresso: " + JsonConvert.SerializeObject(dadosEnvioRomaneio, Formatting.Indented) + quebraLinha;
-                    PecRomaneioArquivoModel arquivoParaImprimir = AcioAcesso.Post<PecRomaneioArquivoModel, PecIdentificadorRomaneioModel>(dadosConexao.ApiUrl + $"Pecas/ManutencaoRomaneio/PecRomaneio/GeraArquivoEtiqueta/{reimpressao}", dadosEnvioRomaneio);
+                    PecRomaneioArquivoModel arquivoParaImprimir = acessaApi.Post<PecRomaneioArquivoModel, PecIdentificadorRomaneioModel>(dadosConexao.ApiUrl + $"Pecas/ManutencaoRomaneio/PecRomaneio/GeraArquivoEtiqueta/{reimpressao}", dadosEnvioRomaneio);
 
                     if (arquivoParaImprimir != null)
                     {
@@ -69,7 +69,7 @@ namespace ImprimeRomaneio.Modulo
                             if (arquivoParaImprimir.CodigoImpressoraDriverProprietario.HasValue)
                             {
                                 dadosEnvioBase.Impressora = arquivoParaImprimir.CodigoImpressoraDriverProprietario.Value;
-                                GerImpressoraModel parConfImpressora = AcioAcesso.Post<GerImpressoraModel, PecRomaneioBaseModel>(dadosConexao.ApiUrl + "Pecas/ManutencaoRomaneio/PecRomaneio/ConfiguracaoDriverImpressora", dadosEnvioBase);
+                                GerImpressoraModel parConfImpressora = acessaApi.Post<GerImpressoraModel, PecRomaneioBaseModel>(dadosConexao.ApiUrl + "Pecas/ManutencaoRomaneio/PecRomaneio/ConfiguracaoDriverImpressora", dadosEnvioBase);
                                 mensagemRetorno += "Parâmetros de configuração da impressora: " + JsonConvert.SerializeObject(parConfImpressora, Formatting.Indented) + quebraLinha;
 
                                 if (parConfImpressora == null)
@@ -94,7 +94,7 @@ namespace ImprimeRomaneio.Modulo
                                     UltimoAcesso = DateTime.Now
                                 };
 
-                                Impressora.GravaUltimoAcessoImpressora(dadosConexao, configuraAtualizaAcesso);
+                                gerImpressoraModulo.GravaUltimoAcessoImpressora(dadosConexao, configuraAtualizaAcesso);
                             }
                             else if (!string.IsNullOrEmpty(arquivoParaImprimir.ComandoDeImpressao))
                             {
@@ -115,7 +115,7 @@ namespace ImprimeRomaneio.Modulo
                                         UltimoAcesso = DateTime.Now
                                     };
 
-                                    Impressora.GravaUltimoAcessoImpressora(dadosConexao, configuraAtualizaAcesso);
+                                    gerImpressoraModulo.GravaUltimoAcessoImpressora(dadosConexao, configuraAtualizaAcesso);
                                 }
                                 catch (Exception ex)
                                 {
@@ -161,11 +161,11 @@ namespace ImprimeRomaneio.Modulo
 
             };
 
-            AcessaApiModulo AcioAcesso = new AcessaApiModulo(dadosConexao);
+            AcessaApiModulo acessaApi = new AcessaApiModulo(dadosConexao);
 
-            if (AcioAcesso.Token != null)
+            if (acessaApi.Token != null)
             {
-                GerImpressoraModel parConfImpressora = AcioAcesso.Post<GerImpressoraModel, PecRomaneioBaseModel>(dadosConexao.ApiUrl + "Pecas/ManutencaoRomaneio/PecRomaneio/ConfiguracaoDriverImpressora", dadosEnvio);
+                GerImpressoraModel parConfImpressora = acessaApi.Post<GerImpressoraModel, PecRomaneioBaseModel>(dadosConexao.ApiUrl + "Pecas/ManutencaoRomaneio/PecRomaneio/ConfiguracaoDriverImpressora", dadosEnvio);
 
 
                 if (somenteDescricao)
