@@ -208,7 +208,7 @@ namespace ImprimeRomaneio {
         {
             RomaneiosImpressos.Rows.Clear();
 
-            var teste = false;
+            var possuiPendentes = false;
             foreach (var item in lista)
             {
                 object[] row = {
@@ -222,15 +222,13 @@ namespace ImprimeRomaneio {
                     item.DataImpressao
                 };
                 RomaneiosImpressos.Rows.Add(row);
-                var contato = item.Contato;
-                var romaneio = item.Romaneio;
 
                 if (item.DataImpressao != null) continue;
 
-                teste = true;
+                possuiPendentes = true;
                 if (!imprimePendentes) continue;
                 textHistory.Text = $"Preparando para imprimir romaneio {item.Romaneio} - {DateTime.Now:dd/MM/yyyy - HH:mm:ss}\r\n" + textHistory.Text;
-                if (!btnGerarArquivosRomaneio_Click(item.Empresa, item.Revenda, item.Impressora, contato, romaneio, false)) continue;
+                if (!btnGerarArquivosRomaneio_Click(item.Empresa, item.Revenda, item.Impressora, item.Contato, item.Romaneio, false)) continue;
                 // The print date and user are set only after the call above got past the login, so
                 // a failed login leaves the entry pending. AtualizaRomaneiosImpressos then sends
                 // them to the server. If that update does not reach the server, the entry stays
@@ -247,7 +245,7 @@ namespace ImprimeRomaneio {
                 PreencheRowsTabelaImpressoras(listaImpressoras, item.Impressora, item.DataImpressao);
             }
 
-            if (teste == false)
+            if (possuiPendentes == false)
             {
                 textHistory.Text = "Não possui romaneios pendentes: " + DateTime.Now.ToString("dd/MM/yyyy - HH:mm:ss") +
                                    "\r\n" + textHistory.Text;
@@ -332,11 +330,11 @@ namespace ImprimeRomaneio {
                 MessageBox.Show("Tempo mínimo de atualização dos romaneios é de 10 segundos!", "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            TimerRows.Interval = Convert.ToInt32(intervaloImpressao.Text) * 1000;
+            TimerRows.Interval = intervalo * 1000;
             GerImpressoraTimerRomaneioModel timerRomaneioModel = new GerImpressoraTimerRomaneioModel()
             {
                 IpAplicativo = IpAPP,
-                TimerRomaneio = Convert.ToInt32(intervaloImpressao.Text),
+                TimerRomaneio = intervalo,
             };
 
             MessageBox.Show(gerImpressoraModulo.GravaTimerRomaneio(dadosConexao, timerRomaneioModel), "Sucesso!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
