@@ -18,11 +18,7 @@ namespace ImprimeRomaneio.Modulo
 
         public List<GerImpressaoRomaneioModel> ObterRomaneiosImpressosPorImpressoras(ConfiguraAcessoModel dadosConexao, GerImpressaoRomaneioRequest dados)
         {
-            var retorno = new List<GerImpressaoRomaneioModel>();
-
-            retorno = AcessaApi.Post<List<GerImpressaoRomaneioModel>, GerImpressaoRomaneioRequest>(dadosConexao.ApiUrl + "GerImpressaoRomaneio/ListaPorImpressoras", dados);
-
-            return retorno;
+            return AcessaApi.Post<List<GerImpressaoRomaneioModel>, GerImpressaoRomaneioRequest>(dadosConexao.ApiUrl + "GerImpressaoRomaneio/ListaPorImpressoras", dados);
         }
 
         public string AtualizaRomaneiosImpressos(ConfiguraAcessoModel dadosConexao, GerImpressaoRomaneioModel dadosRomaneio)
