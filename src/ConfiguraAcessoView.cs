@@ -88,7 +88,7 @@ namespace ImprimeRomaneio
             System.IO.File.WriteAllText(ArquivoConfiguracao, encode);
             Cursor.Current = Cursors.Default;
 
-            GerImpressoraConfigAppRomaneioModel gerImpressoraConfigApp = new GerImpressoraConfigAppRomaneioModel();
+            GerImpressoraConfigAppRomaneioModel gerImpressoraConfigApp;
             GerImpressoraModulo gerImpressoraModulo = new GerImpressoraModulo(ConfiguraAcesso);
             foreach (DataGridViewRow row in ImpressorasTable.Rows)
             {
@@ -101,7 +101,7 @@ namespace ImprimeRomaneio
                 {
                     // Convert.ToDateTime parses with the current culture, so the grid text must be
                     // in this machine's date format or an exception is thrown.
-                    ultimoAcesso = System.Convert.ToDateTime((row.Cells["UltimoAcesso"].Value?.ToString()));
+                    ultimoAcesso = System.Convert.ToDateTime(row.Cells["UltimoAcesso"].Value?.ToString());
                 }
 
 
