@@ -43,7 +43,7 @@ namespace ImprimeRomaneio.Modulo
         public static string ImprimeEtiqueta(GerImpressoraModel configuracaoImpressora, string conteudoArquivo, bool abortarEmCasoDeErro = false)
         {
             StringBuilder msgRetorno = new StringBuilder();
-            string quebraLinha = Convert.ToChar(13).ToString() + Convert.ToChar(10).ToString();
+            string quebraLinha = "\r\n";
 
             int retorno = FechaPorta();
             if (retorno <= 0)
@@ -57,7 +57,7 @@ namespace ImprimeRomaneio.Modulo
                 return $"[Erro 2499] Problemas ao abrir a Porta de Comunicação [{configuracaoImpressora.PortaComunicacao}].";
             }
 
-            int Flag = 0;
+            int Largura = 0;
             int Posicao = 2;
             int Fonte = 0;
 
@@ -70,7 +70,7 @@ namespace ImprimeRomaneio.Modulo
                 if (linha.StartsWith("***"))
                 {
                     cont = cont + 1;
-                    retorno = ConfiguraCodigoBarras(162, Flag, Posicao, Fonte, 0);
+                    retorno = ConfiguraCodigoBarras(162, Largura, Posicao, Fonte, 0);
                     string barCode = RemoveCaracter(linha, '*');
                     retorno = ImprimeCodigoBarrasCODE128(barCode);
 
